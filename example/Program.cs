@@ -31,6 +31,7 @@ namespace AM.Data.Auditing.Charts.Example
         {
             var data = new EnvironmentChangesChart(new FolderAuditingLogReader(args[0])).GetChartData(args[1]);
             Console.WriteLine(string.Join(" ", data.Labels.Zip(data.Changes, (label, count) => $"{label}:{count}")));
+            Console.WriteLine($"This week: {data.CurrentWeekChangeCount}");
         }
     }
 }

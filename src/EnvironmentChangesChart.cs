@@ -39,7 +39,8 @@ namespace AM.Data.Auditing.Charts
             return new EnvironmentChartData
             {
                 Labels = labels,
-                Changes = changes
+                Changes = changes,
+                CurrentWeekChangeCount = changes.Last()
             };
         }
     }

@@ -28,6 +28,7 @@ namespace AM.Data.Auditing.Charts.Tests
             Assert.Equal(Enumerable.Repeat(0, weeks - 2).Concat(new[] { 2, 1 }), data.Changes);
             Assert.Equal(weeks, data.Labels.Count());
             Assert.Equal($"W{ISOWeek.GetWeekOfYear(DateTime.Today)}", data.Labels.Last());
+            Assert.Equal(1, data.CurrentWeekChangeCount);
         }
 
         [Fact]
